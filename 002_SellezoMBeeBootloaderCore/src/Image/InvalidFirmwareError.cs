@@ -1,0 +1,14 @@
+namespace Sellezo.MBee.BootloaderCore.Image
+{
+
+    /// <summary>
+    /// Names the validation check a firmware image failed.
+    /// </summary>
+    public enum InvalidFirmwareError
+    {
+        Length,
+        Rest,
+        Signature,
+        SellezoHeaderSumm
+    }
+}
