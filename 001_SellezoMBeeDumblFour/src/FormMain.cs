@@ -11,6 +11,7 @@ namespace Sellezo.MBee.DumblFour {
 	using Sellezo.MBee.BootloaderCore.Frame.PortComm;
 
 	using Sellezo.MBee.BootloaderCore.Image;
+	using DeviceBuildType = Sellezo.MBee.BootloaderCore.Bootstrap.DeviceBuildType;
 
 	/// <summary>
 	/// Main window of the flasher. Only one operation runs at a time: _isBusy, set in
@@ -365,8 +366,8 @@ namespace Sellezo.MBee.DumblFour {
 					this.BeginInvoke(d, sellezo);
 			}
 			else {
-				this.RefreshTalkVersion(lblMTalkVersion, sellezo.TalkVersion);
-				this.RefreshBoardName(lblMModuleName, sellezo.BoardHwId);
+				RefreshTalkVersion(lblMTalkVersion, sellezo.TalkVersion);
+				RefreshBoardName(lblMModuleName, sellezo.BoardHwId);
 				this.RefreshProjectConstants(sellezo);
 			}
 		}
@@ -485,11 +486,11 @@ namespace Sellezo.MBee.DumblFour {
 				this._port.Open();
 
 				var tm=new BlpFramePing();
-				var fr=tm.Request(_port);
+				var fr=(SELLEZO_Defs)tm.Request(_port);
 
 				// Standalone erase needs a BSL of V21 or later; older modules are refused before
 				// any erase frame is sent.
-				if((Int32)fr.TalkVersion<(Int32)TalkVersion.V21)
+				if((Int32)fr.TalkVersion<(Int32)TalkVersion.Defualt15)
 					throw new FirmwareConstraintsException("Module does not support a required action");
 				else {
 					this.RefreshStatus("Erasing...");
@@ -499,7 +500,7 @@ namespace Sellezo.MBee.DumblFour {
 
 					// Inspect if Application has not crashed... check if the Module is under the BSL mode, again
 					tm=new BlpFramePing();
-					fr=tm.Request(_port);
+					fr=(SELLEZO_Defs)tm.Request(_port);
 
 					this.RefreshModuleView(fr);
 					this.RefreshStatus("Done");
@@ -556,7 +557,7 @@ namespace Sellezo.MBee.DumblFour {
 			// Erase is sent only to modules that report TalkVersion V21 or later, or whose board
 			// belongs to the Tm4c family. For other modules the write goes ahead with no separate
 			// erase frame.
-			if((Int32)sellezo.TalkVersion>=(Int32)TalkVersion.V21||
+			if((Int32)sellezo.TalkVersion>=(Int32)TalkVersion.Defualt15||
                 Board.GetFamily(sellezo.BoardHwId)==McuFamily.Tm4c) {
                 this.RefreshStatus("Erasing...");
 
@@ -593,7 +594,7 @@ namespace Sellezo.MBee.DumblFour {
 			this.RefreshStatus("Finalizing...");
 
 			var tmFinalize=new BlpFrameFinalize(total, reset);
-			var frFinalize=tmFinalize.Request(this._port, token, semaphore, 200);
+			var frFinalize=(SELLEZO_Defs)tmFinalize.Request(this._port, token, semaphore, 200);
 
 			this.RefreshModuleView(frFinalize);
 
@@ -613,7 +614,7 @@ namespace Sellezo.MBee.DumblFour {
 			this.RefreshStatus("Module is being polled...");
 
 			var tm=new BlpFramePing(tv, algorithm);
-			var fr=tm.Request(this._port, token, semaphore, 200);
+			var fr=(SELLEZO_Defs)tm.Request(this._port, token, semaphore, 200);
 
 			if(this._flashImage.Header.BoardHwId!=fr.BoardHwId)
 				msg="Firmware image is not compatible with target module";
@@ -640,7 +641,7 @@ namespace Sellezo.MBee.DumblFour {
 				this._port.Open();
 
 				var tm=new BlpFramePing();
-				var fr=tm.Request(_port);
+				var fr=(SELLEZO_Defs)tm.Request(_port);
 				this.RefreshModuleView(fr);
 
 				this.RefreshStatus("Done");
@@ -831,8 +832,8 @@ namespace Sellezo.MBee.DumblFour {
 				frm.chkReset.Checked=ss.FlashParamReset;
 
 				// The reset option is unavailable when the module reports its boot jumper as
-				// hardware-used.
-				frm.chkReset.Enabled=(bj==BootJumperState.HwUsed ? false : true);
+				// closed at power-up, that is, hardware-used.
+				frm.chkReset.Enabled=(bj==BootJumperState.Closed ? false : true);
 
 				var dr=frm.ShowDialog(this);
 				if(dr==DialogResult.OK) {

@@ -12,6 +12,7 @@ using Sellezo.MBee.BootloaderCore.Bootstrap.TransmitterPower;
 using Sellezo.MBee.BootloaderCore.Frame;
 using Sellezo.MBee.BootloaderCore.Frame.PortComm;
 using Sellezo.MBee.BootloaderCore.Image;
+using DeviceBuildType = Sellezo.MBee.BootloaderCore.Bootstrap.DeviceBuildType;
 
 namespace Sellezo.MBee.DumblFour
 {
@@ -246,7 +247,7 @@ namespace Sellezo.MBee.DumblFour
 				pingFrame.ProjectId, pingFrame.DevTypeId);
 			// Addressing is read only for builds that support it; otherwise the fields keep their
 			// cleared values.
-			if (dt.Settings.HasFlag(DbtSettings.NetAddressing))
+			if (dt.Settings.HasFlag(DbtSettings.NetworkAddress))
 			{
 				fp = new BlpFrameIpRead(
 					Cc430IPsIndex.LapMnaSerialStar868, 0, 8)
@@ -285,7 +286,7 @@ namespace Sellezo.MBee.DumblFour
 			// All four addressing labels are marked together, since the address is written as one
 			// block.
 			Label[] lbl = {lblMyIdDescription, lblNetIdDescription, lblTxIdDescription, lblLoabDescription};
-			if (dbtSettings.HasFlag(DbtSettings.NetAddressing))
+			if (dbtSettings.HasFlag(DbtSettings.NetworkAddress))
 			{
 				var toSave = GetAddress();
 				if (!toSave.Valid)
@@ -333,7 +334,7 @@ namespace Sellezo.MBee.DumblFour
 		private void WriteUartConfig(DbtSettings dbtSettings, SELLEZO_Defs act)
 		{
 			Label[] lbl = {lblBaudRateDescription, lblFlowControlDescription};
-			if (dbtSettings.HasFlag(DbtSettings.UartConfig))
+			if (dbtSettings.HasFlag(DbtSettings.Uart))
 			{
 				if (cboBaudRate.SelectedIndex == -1 || cboFlowControl.SelectedIndex == -1)
 					throw new FirmwareConstraintsException("Wrong UART settings");

@@ -47,108 +47,6 @@ namespace Sellezo.MBee.BootloaderCore
     }
 
     /// <summary>
-    /// Represents a sing possible OFD BSL "virtual" command.
-    /// Used for binary image and communication frame data validation.
-    /// </summary>
-    public enum BlpCommand : byte
-    {
-        /// <summary>
-        /// Non-valid command.
-        /// </summary>
-        Unknown = 0x00,
-
-        /// <summary>
-        /// Frame header signature.
-        /// </summary>
-        Ping = 0x10,
-
-        /// <summary>
-        /// Write a block in SmartBasding (one of the program stages).
-        /// </summary>
-        SbWrite = 0x11,
-
-        /// <summary>
-        /// Read data at specific address (Image data from inside Flash memory).
-        /// </summary>
-        SbRead = 0x12,
-
-        /// <summary>
-        /// Finale the SmartBonding (one of the program stages).
-        /// </summary>
-        SbFinalize = 0x13,
-
-        /// <summary>
-        /// Set parameter.
-        /// </summary>
-        SbSetParam = 0x14,
-
-        /// <summary>
-        /// Erases the firmware image from the inside Flash memory.
-        /// </summary>
-        SbEraseFlash = 0x15,
-
-        /// <summary>
-        /// Reads the Device Build-time Settings parameter.
-        /// </summary>
-        IpReadParam = 0x16,
-
-        /// <summary>
-        /// Writes the Device Build-time Settings parameter.
-        /// </summary>
-        IpWriteParam = 0x17,
-
-        /// <summary>
-        /// Writes the Tx Power to the different Device Build-time Setting parameters.
-        /// </summary>
-        WriteTxPower = 0x18,
-
-        /// <summary>
-        /// Ping response.
-        /// </summary>
-        PingRsp = 0x90,
-
-        /// <summary>
-        /// Write a block response.
-        /// </summary>
-        SbWriteRsp = 0x91,
-
-        /// <summary>
-        /// Read data response.
-        /// </summary>
-        SbReadRsp = 0x92,
-
-        /// <summary>
-        /// Finale response.
-        /// </summary>
-        SbFinalizeRsp = 0x93,
-
-        /// <summary>
-        /// Set parameter response.
-        /// </summary>
-        SbSetParamRsp = 0x94,
-
-        /// <summary>
-        /// Erases the firmware image from the inside Flash memory response.
-        /// </summary>
-        SbEraseFlashRsp = 0x95,
-
-        /// <summary>
-        /// Reads the Device Build-time Settings parameter response.
-        /// </summary>
-        IpReadParamRsp = 0x96,
-
-        /// <summary>
-        /// Writes the Device Build-time Settings parameter response.
-        /// </summary>
-        IpWriteParamRsp = 0x97,
-
-        /// <summary>
-        /// Writes the Tx Power to the different Device Build-time Setting parameters response.
-        /// </summary>
-        WriteTxPowerRsp = 0x98
-    }
-    
-    /// <summary>
     /// Represents the current event: is Bootload TX Jumper is closed while powering the device
     /// or not.
     /// </summary>
@@ -193,6 +91,11 @@ namespace Sellezo.MBee.BootloaderCore
         /// <summary>
         /// Area A.
         /// </summary>
-        PageA_1980 = 0x03
+        PageA_1980 = 0x03,
+
+        /// <summary>
+        /// The page holding the SerialStar868 network address record.
+        /// </summary>
+        LapMnaSerialStar868 = PageD_1800
     }
 }

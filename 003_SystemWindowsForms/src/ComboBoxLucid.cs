@@ -112,11 +112,17 @@ namespace System.Windows.Forms
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             // With UserPaint the edit part is not drawn here; only the focus flag is recorded,
-            // then a full repaint is requested.
+            // and a change of it requests a full repaint.
             if (e.State.HasFlag(DrawItemState.ComboBoxEdit))
             {
-                _onFocus = e.State.HasFlag(DrawItemState.Focus);
-                this.Invalidate();
+                // Repaints only when the focus state changes; a host that raises this request on
+                // every paint would otherwise repaint without end.
+                var onFocus = e.State.HasFlag(DrawItemState.Focus);
+                if (_onFocus != onFocus)
+                {
+                    _onFocus = onFocus;
+                    this.Invalidate();
+                }
             }
             else
             {

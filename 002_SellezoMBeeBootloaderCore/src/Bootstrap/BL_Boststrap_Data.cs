@@ -17,7 +17,8 @@ namespace Sellezo.MBee.BootloaderCore.Bootstrap
         CC1310  = 1,
         CC1350  = 2,
         CC2530  = 3,
-        CC430   = 4
+        CC430   = 4,
+        Tm4c    = 5
     };
 
     /// <summary>

@@ -270,7 +270,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame
         }
 
         public BlpFramePing() :
-            this(TalkVersion.Ext7bOffsets, 0)
+            this(TalkVersion.Defualt17, 0)
         {
         }
     }

@@ -54,7 +54,7 @@ namespace Sellezo.MBee.BootloaderCore.Image
 
         public UartConfig UartConfig { get; }
 
-        bool IImagePresented.FlashImagePresented
+        public bool FlashImagePresented
         {
             get
             {
