@@ -1,0 +1,29 @@
+namespace Sellezo.MBee.DumblFour.Tests
+{
+    using System;
+    using System.Windows.Forms;
+    using Xunit;
+
+    public class ProgressBarLucidTests
+    {
+        [Fact]
+        public void AValueOutsideTheRangeIsRefused()
+        {
+            using (var bar = new ProgressBarLucid { Maximum = 100 })
+            {
+                Assert.Throws<ArgumentOutOfRangeException>(() => bar.Value = 101);
+            }
+        }
+
+        [Fact]
+        public void ANewRangeClampsTheValue()
+        {
+            using (var bar = new ProgressBarLucid { Maximum = 100, Value = 80 })
+            {
+                bar.Maximum = 50;
+
+                Assert.Equal(50, bar.Value);
+            }
+        }
+    }
+}
