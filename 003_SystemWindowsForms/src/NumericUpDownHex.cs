@@ -74,24 +74,24 @@ namespace System.Windows.Forms
         }
 
         /// <summary>
-        /// Reads private NumericUpDown fields by reflection; if those fields are renamed GetField
-        /// returns null and this throws.
+        /// Reads private NumericUpDown fields by reflection where they exist (.NET Framework);
+        /// where they don't (Mono), the text is written from Value every time.
         /// </summary>
         private void UpdateHexadecimalEditText()
         {
-            var initializing = (bool)typeof(NumericUpDown).GetField("initializing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            var initializing = typeof(NumericUpDown).GetField("initializing", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this);
             // During initialization no text is written.
-            if (initializing)
+            if (initializing is true)
                 return;
 
             if (this.UserEdit)
                 this.ParseEditText();
-            var currentValueChanged = (bool)typeof(NumericUpDown).GetField("currentValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            var currentValueChanged = (bool)(typeof(NumericUpDown).GetField("currentValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) ?? true);
             // Rewrites the text when the value changed or the text is anything other than empty or
             // a lone minus sign.
             if (currentValueChanged || ((!string.IsNullOrEmpty(this.Text) && (this.Text.Length != 1 || this.Text != "-"))))
             {
-                typeof(NumericUpDown).GetField("currentValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, false);
+                typeof(NumericUpDown).GetField("currentValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(this, false);
                 // ChangingText stops this Text assignment from being treated as user input.
                 this.ChangingText = true;
                 this.Text = this.HexFormatedValue;
@@ -102,7 +102,7 @@ namespace System.Windows.Forms
         {
             get
             {
-                var value = typeof(NumericUpDown).GetField("currentValue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+                var value = typeof(NumericUpDown).GetField("currentValue", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) ?? this.Value;
                 // Zero-padded to two digits per byte: length 2 and 255 give 00FF. The cast to int
                 // overflows for values above int.MaxValue.
                 var formatedValue = string.Format("{0:X" + (_hexByteLength * 2).ToString() + "}", (int)(decimal)value);
