@@ -2,6 +2,9 @@
 // the serial line behind IBslPort and answers each request frame as the module's bootloader does,
 // from another thread after a few milliseconds. Its identity is fixed: an MBee-868-3.0 board
 // (0x40) with talk version 0x17, running SerialStar-868 as a Modem; its flash is empty at start.
+// It keeps what the Tune window writes: the UART settings and the Tx power, which its descriptor
+// reports from then on, and its information pages, whose SerialStar-868 address page starts with
+// a valid address of its own.
 namespace Sellezo.MBee.DumblFour.StandIn
 {
     using System;
@@ -10,6 +13,7 @@ namespace Sellezo.MBee.DumblFour.StandIn
     using System.Linq;
     using System.Threading.Tasks;
     using Sellezo.MBee.BootloaderCore;
+    using Sellezo.MBee.BootloaderCore.Bootstrap.NetAddressing;
     using Sellezo.MBee.BootloaderCore.Frame;
     using Sellezo.MBee.BootloaderCore.Frame.PortComm;
     using Sellezo.MBee.BootloaderCore.Image;
@@ -19,6 +23,7 @@ namespace Sellezo.MBee.DumblFour.StandIn
         private const int ANSWER_DELAY_MS = 5;
         private const byte RESPONSE_BIT = 0x80;
         private const ushort ERASED_CRC = 0xFFFF;
+        private const int INFO_PAGE_SIZE = 128;
 
         private const byte TALK_VERSION = 0x17;
         private const byte BOOT_JUMPER = 2;
@@ -41,6 +46,18 @@ namespace Sellezo.MBee.DumblFour.StandIn
         /// </summary>
         private readonly Dictionary<int, byte[]> _blocks = new Dictionary<int, byte[]>();
         private ushort _crc = ERASED_CRC;
+        private byte _txPowerId = TX_POWER_ID;
+        private byte _uartBaudIndex = UART_BAUD_INDEX;
+        private byte _uartFlowControl = UART_FLOW_CONTROL;
+
+        /// <summary>
+        /// Information pages by index; a page missing here reads as erased.
+        /// </summary>
+        private readonly Dictionary<int, byte[]> _infoPages = new Dictionary<int, byte[]>
+        {
+            [(int)Cc430IPsIndex.LapMnaSerialStar868] = new MnaSerialStar868 { NetId = 0x01, SysId = 0x0001, Loab = 0x01, MyId = 0x0010, TxId = 0x0001 }
+                .Serialize().Concat(Enumerable.Repeat((byte)0xFF, INFO_PAGE_SIZE - MnaSerialStar868.SIZE_OF)).ToArray(),
+        };
 
         public event EventHandler<FrameReceivedEventArgs> FrameReceived;
 
@@ -104,6 +121,25 @@ namespace Sellezo.MBee.DumblFour.StandIn
                     _crc = ChipconCrc.Compute(image, 0, image.Length);
                     return Descriptor(response);
 
+                case BlpCommand.IpReadReq:
+                    var length = request.GetPayloadBytes()[0];
+                    return new BlpFrame(response, request.WordAddress, InfoPage(request.WaHi).Skip(request.WaLo).Take(length).ToArray());
+
+                case BlpCommand.IpWriteReq:
+                    var page = InfoPage(request.WaHi);
+                    request.GetPayloadBytes().CopyTo(page, request.WaLo);
+                    _infoPages[request.WaHi] = page;
+                    return new BlpFrame(response, request.WordAddress, null);
+
+                case BlpCommand.SetParamReq:
+                    _uartBaudIndex = request.GetPayloadBytes()[0];
+                    _uartFlowControl = request.GetPayloadBytes()[1];
+                    return Descriptor(response);
+
+                case BlpCommand.WriteTxPowerReq:
+                    _txPowerId = request.GetPayloadBytes()[0];
+                    return Descriptor(response);
+
                 default:
                     return null;
             }
@@ -116,6 +152,13 @@ namespace Sellezo.MBee.DumblFour.StandIn
                 : Enumerable.Repeat((byte)0xFF, FileImage.DATA_BLOCK_SIZE).ToArray();
         }
 
+        private byte[] InfoPage(int index)
+        {
+            return _infoPages.TryGetValue(index, out var page)
+                ? page
+                : Enumerable.Repeat((byte)0xFF, INFO_PAGE_SIZE).ToArray();
+        }
+
         /// <summary>
         /// The descriptor as BSL_Defs reads it for talk version 0x17; CRC and CRC shadow are equal.
         /// </summary>
@@ -124,9 +167,9 @@ namespace Sellezo.MBee.DumblFour.StandIn
             var payload = new List<byte>();
             payload.AddRange(BitConverter.GetBytes(_crc));
             payload.AddRange(BitConverter.GetBytes(_crc));
-            payload.AddRange(new byte[] { TRANSPORT, TX_POWER_ID, PROJECT_ID, DEV_TYPE_ID, BOARD_ID, 0 });
+            payload.AddRange(new byte[] { TRANSPORT, _txPowerId, PROJECT_ID, DEV_TYPE_ID, BOARD_ID, 0 });
             payload.AddRange(BitConverter.GetBytes(BuildStampOfBootloader));
-            payload.AddRange(new byte[] { UART_BAUD_INDEX, UART_FLOW_CONTROL });
+            payload.AddRange(new byte[] { _uartBaudIndex, _uartFlowControl });
             return new BlpFrame(response, TALK_VERSION, BOOT_JUMPER, payload.ToArray());
         }
     }
