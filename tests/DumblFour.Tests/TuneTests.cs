@@ -1,5 +1,9 @@
 namespace Sellezo.MBee.DumblFour.Tests
 {
+    using System;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
     using Sellezo.MBee.BootloaderCore;
     using Sellezo.MBee.BootloaderCore.Bootstrap;
     using Sellezo.MBee.BootloaderCore.Bootstrap.DeviceBuildType;
@@ -10,35 +14,84 @@ namespace Sellezo.MBee.DumblFour.Tests
 
     public class TuneTests
     {
+        private const BindingFlags PRIVATE = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>NetId 01, SysId 1234, Loab 01, MyId ABCD, TxId 0005.</summary>
         private static readonly byte[] Address = { 0x01, 0x12, 0x34, 0x01, 0xAB, 0xCD, 0x00, 0x05 };
 
-        [Fact]
-        public void TheAddressIsReadFromItsInformationPage()
+        /// <summary>
+        /// The window as FormMain's Tune button makes it, read from a module that holds firmware,
+        /// runs at 115200 without flow control, sends at 10 dBm and has the address above.
+        /// </summary>
+        private static FormTuneSerialStar ReadWindow(PortDouble port)
         {
-            var port = new PortDouble { Responder = r => new BlpFrame(BlpCommand.IpReadRsp, r.WordAddress, Address) };
+            port.Responder = r =>
+                r.CommandId == BlpCommand.IpReadReq ? new BlpFrame(BlpCommand.IpReadRsp, r.WordAddress, Address)
+                : r.CommandId == BlpCommand.IpWriteReq ? new BlpFrame(BlpCommand.IpWriteRsp, r.WordAddress, null)
+                : Module.DescriptorFrame(r.CommandId.ToResponse(), TalkVersion.Defualt17, 0x1234, 0x1234);
+            var form = new FormTuneSerialStar(port);
+            Click(form, "BtnRead_Click");
+            return form;
+        }
 
-            var response = new BlpFrameIpRead(Cc430IPsIndex.LapMnaSerialStar868, 0, MnaSerialStar868.SIZE_OF).Request(port);
-            var addr = new MnaSerialStar868(response.GetPayloadBytes(), 0);
+        private static void Click(FormTuneSerialStar form, string handler)
+        {
+            typeof(FormTuneSerialStar).GetMethod(handler, PRIVATE).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
 
-            Assert.Equal(0x0000, port.Written[0].WordAddress);
-            Assert.Equal(new byte[] { 8 }, port.Written[0].GetPayloadBytes());
-            Assert.Equal(1, addr.NetId);
-            Assert.Equal(0x1234, addr.SysId);
-            Assert.Equal(1, addr.Loab);
-            Assert.Equal(0xABCD, addr.MyId);
-            Assert.Equal(5, addr.TxId);
-            Assert.True(addr.Valid);
+        private static T Field<T>(FormTuneSerialStar form, string name)
+        {
+            for (var t = form.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, PRIVATE);
+                if (f != null) return (T)f.GetValue(form);
+            }
+            throw new MissingFieldException(name);
         }
 
         [Fact]
-        public void AWrittenAddressIsSerializedAsRead()
+        public void ReadFillsTheWindowAndWriteSendsOnlyTheChangedGroups()
         {
-            var addr = new MnaSerialStar868(Address, 0);
-            var frame = new BlpFrameIpWrite(Cc430IPsIndex.PageB_1900, 3, addr.Serialize());
+            var port = new PortDouble();
+            using (var form = ReadWindow(port))
+            {
+                Assert.Equal("115200", Field<ComboBox>(form, "cboBaudRate").Text);
+                Assert.Equal("None", Field<ComboBox>(form, "cboFlowControl").Text);
+                Assert.Equal((byte)0xC1, Field<ComboBox>(form, "cboTxPower").SelectedValue);
+                Assert.Equal("ABCD", Field<NumericUpDownHex>(form, "nudMyId").Text);
+                Assert.Equal("1234", Field<NumericUpDownHex>(form, "nudSysId").Text);
+                Assert.Equal(new byte[] { 8 }, port.Written.Single(f => f.CommandId == BlpCommand.IpReadReq).GetPayloadBytes());
 
-            Assert.Equal(0x0203, frame.WordAddress);
-            Assert.Equal(Address, frame.GetPayloadBytes());
-            Assert.Equal(addr, new MnaSerialStar868(frame.GetPayloadBytes(), 0));
+                port.Written.Clear();
+                Field<ComboBox>(form, "cboBaudRate").SelectedValue = (byte)0;
+                Field<NumericUpDownHex>(form, "nudMyId").Text = "42";
+                Click(form, "BtnWrite_Click");
+
+                Assert.Equal(new[] { BlpCommand.PingReq, BlpCommand.SetParamReq, BlpCommand.IpReadReq, BlpCommand.IpWriteReq },
+                    port.Written.Select(f => f.CommandId).ToArray());
+                Assert.Equal(new byte[] { 0, 0 }, port.Written[1].GetPayloadBytes());
+                Assert.Equal(new byte[] { 0x01, 0x12, 0x34, 0x01, 0x00, 0x42, 0x00, 0x05 }, port.Written[3].GetPayloadBytes());
+                Assert.Equal("0042", Field<NumericUpDownHex>(form, "nudMyId").Text);
+                foreach (var label in new[] { "lblBaudRateDescription", "lblTxPowerDescription", "lblMyIdDescription" })
+                    Assert.Equal("saved", Field<Label>(form, label).Text);
+                Assert.False(port.IsOpen);
+            }
+        }
+
+        [Fact]
+        public void AnInvalidAddressIsShownAndNotWritten()
+        {
+            var port = new PortDouble();
+            using (var form = ReadWindow(port))
+            {
+                Field<NumericUpDownHex>(form, "nudMyId").Value = 0;
+                Assert.Equal("1...FFFE", Field<Label>(form, "lblMyIdDescription").Text);
+
+                Click(form, "BtnWrite_Click");
+
+                Assert.Equal("Wrong addressing", Field<Label>(form, "lblStatus").Text);
+                Assert.DoesNotContain(port.Written, f => f.CommandId == BlpCommand.IpWriteReq);
+            }
         }
 
         [Fact]
@@ -52,19 +105,6 @@ namespace Sellezo.MBee.DumblFour.Tests
             Assert.False(new MnaSerialStar868(Address, 0) { SysId = 0 }.ValidSysId);
             Assert.False(new MnaSerialStar868(Address, 0) { Loab = 2 }.Valid);
             Assert.NotEqual(addr, new MnaSerialStar868(Address, 0) { Loab = 2 });
-        }
-
-        [Fact]
-        public void UartAndTxPowerRequestsCarryTheirValues()
-        {
-            var setParams = new BlpFrameSetParams(TalkVersion.Defualt17, 4, 1);
-            var txPower = new BlpFrameWriteTxPower(0xC1);
-
-            Assert.Equal(BlpCommand.SetParamReq, setParams.CommandId);
-            Assert.Equal((byte)TalkVersion.Defualt17, setParams.WaLo);
-            Assert.Equal(new byte[] { 4, 1 }, setParams.GetPayloadBytes());
-            Assert.Equal(BlpCommand.WriteTxPowerReq, txPower.CommandId);
-            Assert.Equal(new byte[] { 0xC1 }, txPower.GetPayloadBytes());
         }
 
         [Fact]
