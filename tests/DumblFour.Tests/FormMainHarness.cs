@@ -48,12 +48,17 @@ namespace Sellezo.MBee.DumblFour.Tests
             }
         }
 
-        public object Field(string name)
+        public object Field(string name) => Field(Form, name);
+
+        /// <summary>
+        /// A private field of the form or of one of its base forms.
+        /// </summary>
+        public static object Field(Form form, string name)
         {
-            for (var t = typeof(FormMain); t != null; t = t.BaseType)
+            for (var t = form.GetType(); t != null; t = t.BaseType)
             {
                 var f = t.GetField(name, PRIVATE);
-                if (f != null) return f.GetValue(Form);
+                if (f != null) return f.GetValue(form);
             }
             throw new MissingFieldException(name);
         }

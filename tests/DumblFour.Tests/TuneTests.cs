@@ -39,15 +39,7 @@ namespace Sellezo.MBee.DumblFour.Tests
             typeof(FormTuneSerialStar).GetMethod(handler, PRIVATE).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
-        private static T Field<T>(FormTuneSerialStar form, string name)
-        {
-            for (var t = form.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, PRIVATE);
-                if (f != null) return (T)f.GetValue(form);
-            }
-            throw new MissingFieldException(name);
-        }
+        private static T Field<T>(FormTuneSerialStar form, string name) => (T)FormMainHarness.Field(form, name);
 
         [Fact]
         public void ReadFillsTheWindowAndWriteSendsOnlyTheChangedGroups()
