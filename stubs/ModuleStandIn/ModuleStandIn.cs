@@ -56,7 +56,7 @@ namespace Sellezo.MBee.DumblFour.StandIn
         private readonly Dictionary<int, byte[]> _infoPages = new Dictionary<int, byte[]>
         {
             [(int)Cc430IPsIndex.LapMnaSerialStar868] = new MnaSerialStar868 { NetId = 0x01, SysId = 0x0001, Loab = 0x01, MyId = 0x0010, TxId = 0x0001 }
-                .Serialize().Concat(Enumerable.Repeat((byte)0xFF, INFO_PAGE_SIZE - MnaSerialStar868.SIZE_OF)).ToArray(),
+                .Serialize().Concat(Erased(INFO_PAGE_SIZE - MnaSerialStar868.SIZE_OF)).ToArray(),
         };
 
         public event EventHandler<FrameReceivedEventArgs> FrameReceived;
@@ -149,14 +149,19 @@ namespace Sellezo.MBee.DumblFour.StandIn
         {
             return _blocks.TryGetValue(index, out var block)
                 ? block
-                : Enumerable.Repeat((byte)0xFF, FileImage.DATA_BLOCK_SIZE).ToArray();
+                : Erased(FileImage.DATA_BLOCK_SIZE);
         }
 
         private byte[] InfoPage(int index)
         {
             return _infoPages.TryGetValue(index, out var page)
                 ? page
-                : Enumerable.Repeat((byte)0xFF, INFO_PAGE_SIZE).ToArray();
+                : Erased(INFO_PAGE_SIZE);
+        }
+
+        private static byte[] Erased(int size)
+        {
+            return Enumerable.Repeat((byte)0xFF, size).ToArray();
         }
 
         /// <summary>
