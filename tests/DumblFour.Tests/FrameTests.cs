@@ -40,6 +40,8 @@ namespace Sellezo.MBee.DumblFour.Tests
             var splitter = new RxSplitter();
 
             Assert.Empty(splitter.DataReceived(Write.Take(4).ToArray()));
+            // A read that returned no bytes adds none.
+            Assert.Empty(splitter.DataReceived(Write, 0));
             Assert.Equal(Write, Assert.Single(splitter.DataReceived(Write.Skip(4).ToArray())).FrameBuffer);
         }
 
@@ -65,7 +67,8 @@ namespace Sellezo.MBee.DumblFour.Tests
                 case "command": bad[2] = 0x33; break;
             }
 
-            var frames = new RxSplitter().DataReceived(bad.Concat(Write).ToArray());
+            // The start of a further frame follows and must not take the valid one's place.
+            var frames = new RxSplitter().DataReceived(bad.Concat(Write).Concat(Ping.Take(3)).ToArray());
 
             Assert.Equal(Write, Assert.Single(frames).FrameBuffer);
         }

@@ -33,6 +33,7 @@ namespace Sellezo.MBee.DumblFour.Tests
             Assert.Equal(McuFamily.CC430, Board.GetFamily(0x40));
             Assert.Equal(McuFamily.CC1310, Board.GetFamily(0x67));
             Assert.Equal(McuFamily.CC1110, Board.GetFamily(0x44));
+            Assert.Equal(McuFamily.CC2530, Board.GetFamily(0x31));
         }
     }
 }

@@ -162,13 +162,13 @@ namespace Sellezo.MBee.BootloaderCore.Bootstrap
             /// <summary>
             /// CC2530F256/CC2591.
             /// </summary>
-            [ChipFamily(McuFamily.CC430)]
+            [ChipFamily(McuFamily.CC2530)]
             CC2530F256_CC2591 = 0x20,
 
             /// <summary>
             /// CC2530F256/No AMP.
             /// </summary>
-            [ChipFamily(McuFamily.CC430)]
+            [ChipFamily(McuFamily.CC2530)]
             CC2530F256_NO_AMP = 0x30,
 
             /// <summary>

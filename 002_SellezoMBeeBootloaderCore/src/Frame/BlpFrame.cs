@@ -301,10 +301,11 @@ namespace Sellezo.MBee.BootloaderCore.Frame
 
         public BlpFrame Request(Frame.PortComm.IBslPort port)
         {
-            var autoReset = new System.Threading.AutoResetEvent(false);
-            var source = new System.Threading.CancellationToken(false);
-            // The event is never disposed here; this overload leaves it to the finalizer.
-            return Request(port, source, autoReset);
+            using (var autoReset = new System.Threading.AutoResetEvent(false))
+            {
+                var source = new System.Threading.CancellationToken(false);
+                return Request(port, source, autoReset);
+            }
         }
 
         /// <summary>

@@ -81,9 +81,9 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
 
         public void Close()
         {
-            // When the device has vanished, IsOpen is false, so Close leaves the port and its
-            // handlers in place.
-            if (IsOpen)
+            // The serial port's own state decides, so a port whose device has vanished is closed
+            // and its handlers removed too.
+            if (_port.IsOpen)
             {
                 _port.DataReceived -= Port_DataReceived;
                 _port.ErrorReceived -= Port_ErrorReceived;
@@ -99,7 +99,8 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
         byte[] _tempBuffer;
         private void Port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            if (e.EventType == SerialData.Chars)
+            // A chunk holding the end-of-file byte comes as Eof; its bytes are read all the same.
+            if (e.EventType == SerialData.Chars || e.EventType == SerialData.Eof)
             {
                 var bytesToRead = _port.BytesToRead;
                 // When a burst is larger than the buffer, both buffer and splitter are replaced,

@@ -115,7 +115,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
                 Array.Copy(tmp, 0, Data, Occupancy, len);
                 Occupancy += len;
             }
-            else
+            else if (len == 1)
             {
                 Data[Occupancy] = tmp[0];
                 Occupancy += 1;

@@ -129,15 +129,15 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
         }
 
         /// <summary>
-        /// This searches backwards from the end down to index 1 and keeps data from the last SOF.
-        /// Index 0 is excluded, so the current SOF is always dropped and the decode loop always
-        /// moves on. For example, FE aa FE bb FE cc keeps FE cc. If no SOF is found, everything is
+        /// This searches forwards from index 1 and keeps data from the next SOF. Index 0 is
+        /// excluded, so the current SOF is always dropped and the decode loop always moves on. For
+        /// example, FE aa FE bb FE cc keeps FE bb FE cc. If no SOF is found, everything is
         /// discarded.
         /// </summary>
         protected void RemoveGarbage()
         {
             var indexOfSof = -1;
-            for (var i = Occupancy - 1; i > 0; i--)
+            for (var i = 1; i < Occupancy; i++)
             {
                 if (Data[i] == SOF)
                 {
