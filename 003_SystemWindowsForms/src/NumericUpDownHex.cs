@@ -30,6 +30,7 @@ namespace System.Windows.Forms
                 // nothing.
                 if (_hexByteLength != value)
                 {
+                    var previousLength = _hexByteLength;
                     _hexByteLength = value;
                     switch (_hexByteLength)
                     {
@@ -50,15 +51,14 @@ namespace System.Windows.Forms
                             this.Value = decimal.Zero;
                             this.Maximum = new decimal(new int[] { 0xFFFFFF, 0, 0, 0 });
                             break;
-                        // Four bytes sets the same Maximum as two bytes here.
                         case 4:
                             this.Minimum = decimal.Zero;
                             this.Value = decimal.Zero;
-                            this.Maximum = new decimal(new int[] { 0xFFFF, 0, 0, 0 });
+                            this.Maximum = new decimal(new int[] { unchecked((int)0xFFFFFFFF), 0, 0, 0 });
                             break;
                         default:
-                            // The field is already updated before this throw, so the stored length
-                            // changes even when the value is rejected.
+                            // A rejected length leaves the stored one as it was.
+                            _hexByteLength = previousLength;
                             throw new ArgumentOutOfRangeException("HexByteLength", "value range is [1-4]");
                     }
                 }
@@ -103,9 +103,9 @@ namespace System.Windows.Forms
             get
             {
                 var value = typeof(NumericUpDown).GetField("currentValue", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) ?? this.Value;
-                // Zero-padded to two digits per byte: length 2 and 255 give 00FF. The cast to int
-                // overflows for values above int.MaxValue.
-                var formatedValue = string.Format("{0:X" + (_hexByteLength * 2).ToString() + "}", (int)(decimal)value);
+                // Zero-padded to two digits per byte: length 2 and 255 give 00FF. The cast to long
+                // holds every four-byte value.
+                var formatedValue = string.Format("{0:X" + (_hexByteLength * 2).ToString() + "}", (long)(decimal)value);
                 return formatedValue;
             }
 

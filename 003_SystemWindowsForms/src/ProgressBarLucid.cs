@@ -14,7 +14,7 @@ namespace System.Windows.Forms
             SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        [DefaultValue(typeof(Color), "0, 32, 32, 32")]
+        [DefaultValue(typeof(Color), "32, 32, 32")]
         [RefreshProperties(RefreshProperties.Repaint)]
         public Color UnderlineColor { get; set; } = Color.FromArgb(32, 32, 32);
 
@@ -97,6 +97,7 @@ namespace System.Windows.Forms
         // Forces redrawing when resized.
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             this.Invalidate();
         }
 

@@ -25,5 +25,19 @@ namespace Sellezo.MBee.DumblFour.Tests
                 Assert.Equal(50, bar.Value);
             }
         }
+
+        [Fact]
+        public void AResizeRaisesTheResizeEvent()
+        {
+            using (var bar = new ProgressBarLucid())
+            {
+                var raised = false;
+                bar.Resize += (s, e) => raised = true;
+
+                bar.Width += 10;
+
+                Assert.True(raised);
+            }
+        }
     }
 }

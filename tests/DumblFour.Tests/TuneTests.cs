@@ -87,6 +87,17 @@ namespace Sellezo.MBee.DumblFour.Tests
         }
 
         [Fact]
+        public void AFourByteFieldTakesFourByteValues()
+        {
+            using (var nud = new NumericUpDownHex { HexByteLength = 4 })
+            {
+                nud.Value = 0xFFFFFFFF;
+
+                Assert.Equal("FFFFFFFF", nud.Text);
+            }
+        }
+
+        [Fact]
         public void EachAddressFieldHasItsRange()
         {
             var addr = new MnaSerialStar868(Address, 0);
