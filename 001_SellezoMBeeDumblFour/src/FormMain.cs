@@ -224,6 +224,9 @@ namespace Sellezo.MBee.DumblFour {
 			this.pblStatus.Minimum=0;
 			this.pblStatus.Value=this.pblStatus.Minimum;
 
+			// RemovePort may replace _port during the session; the port opened here is the one the
+			// finally closes.
+			var port=this._port;
 			try {
 				this._port.PortName=cboPort.SelectedItem.ToString();
 				this._port.Open();
@@ -258,7 +261,7 @@ namespace Sellezo.MBee.DumblFour {
 			finally {
 				// The port is closed on every path, including cancellation and errors. Controls
 				// are restored only while the form still exists.
-				this._port.Close();
+				port.Close();
 				if(!this.IsDisposed) {
 					this.pblStatus.Value=this.pblStatus.Minimum;
 					this.RestoreVitalActivity();
@@ -692,9 +695,10 @@ namespace Sellezo.MBee.DumblFour {
 			b.Text="Flash";
 
 			btnBrowse.Enabled=true;
-			btnPoll.Enabled=true;
-			btnTune.Enabled=true;
-			cboPort.Enabled=true;
+			cboPort.Enabled=cboPort.Items.Count>0;
+			// A device change during the session may have left no port selected, so Flash, Poll
+			// and Tune follow the port combo as they do after FillPortCombo.
+			this.EnableControls(cboPort);
 
 			b.Tag=null;
 			// The handler is re-attached last, so Flash cannot be clicked again before the
@@ -704,7 +708,7 @@ namespace Sellezo.MBee.DumblFour {
 		}
 
 		private void EnableControls(ComboBox cbo) {
-			bool open=cbo.Enabled&&cbo.SelectedIndex>-1;
+			bool open=cbo.Items.Count>0&&cbo.SelectedIndex>-1;
 			this.btnFlash.Enabled=open&&this._flashImage!=null;
 			this.btnPoll.Enabled=open;
 			this.btnTune.Enabled=open;
@@ -725,7 +729,9 @@ namespace Sellezo.MBee.DumblFour {
 			// fill item list
 			cbo.Items.Clear();
 			cbo.Enabled=(_notificator.PortNames.Length>0);
-			if(cbo.Enabled) {
+			// Under Mono, Enabled reads false while a modal dialog disables the form, so the port
+			// count decides here and in EnableControls.
+			if(_notificator.PortNames.Length>0) {
 				cbo.Items.AddRange(_notificator.PortNames);
 				// current selection need to be updated or something bad could happen
 				if(!String.IsNullOrEmpty(lastName)&&cbo.Items.Contains(lastName)) {
@@ -736,8 +742,10 @@ namespace Sellezo.MBee.DumblFour {
 			cbo.ResumeLayout();
 			// enable events
 			cbo.SelectedIndexChanged+=CboPort_SelectedIndexChanged;
-			// sync UI controls
-			EnableControls(cbo);
+			// sync UI controls; a flashing session keeps the combo, Poll and Tune disabled until
+			// RestoreVitalActivity
+			if(_isBusy) cbo.Enabled=false;
+			else EnableControls(cbo);
 		}
 
 		private void InitializeAsSizeble() {

@@ -3,9 +3,11 @@ namespace Sellezo.MBee.DumblFour.Tests
     using System;
     using System.Linq;
     using System.Threading;
+    using System.Windows.Forms;
     using Sellezo.MBee.BootloaderCore;
     using Sellezo.MBee.BootloaderCore.Frame;
     using Sellezo.MBee.BootloaderCore.Image;
+    using Sellezo.WinClassic.ComPortNotificator;
     using Xunit;
 
     public class FlashTests
@@ -75,6 +77,57 @@ namespace Sellezo.MBee.DumblFour.Tests
                 Assert.Equal("Present", h.Text("lblMImage"));
                 Assert.Equal(ImageCrc.ToString("X4"), h.Text("lblMCrc"));
                 Assert.Equal("Done", h.Status);
+            }
+        }
+
+        /// <summary>
+        /// The system's port list becomes ports, and the notificator reports port as arrived or
+        /// gone.
+        /// </summary>
+        private static void DeviceChanged(FormMainHarness h, bool arrival, string port, params string[] ports)
+        {
+            var notificator = (CpnForDesktop)h.Field("_notificator");
+            typeof(CpnForDesktop).GetProperty("PortNames").SetValue(notificator, ports);
+            h.Call("Notificator_DeviceChanged", notificator, new CpnDeviceChangedEventArgs(arrival, new[] { port }));
+        }
+
+        private static bool Enabled(FormMainHarness h, string control) => ((Control)h.Field(control)).Enabled;
+
+        [Fact]
+        public void DeviceChangesDuringTheSessionLeaveItsControlsAlone()
+        {
+            using (var h = new FormMainHarness())
+            {
+                h.Call("OpenFileImage", Module.WriteTemp(Module.ImageFile(Image)));
+                h.Call("PreventRecurrence");
+
+                DeviceChanged(h, true, "ttyNEW", "ttyDOUBLE", "ttyNEW");
+                Assert.False(Enabled(h, "cboPort") || Enabled(h, "btnPoll") || Enabled(h, "btnTune"));
+
+                // The session's port goes, and with it the selection.
+                DeviceChanged(h, false, "ttyDOUBLE", "ttyNEW");
+                h.Call("RestoreVitalActivity");
+                Assert.True(Enabled(h, "cboPort"));
+                Assert.False(Enabled(h, "btnFlash") || Enabled(h, "btnPoll") || Enabled(h, "btnTune"));
+            }
+        }
+
+        [Fact]
+        public void ADeviceChangeUnderADialogKeepsThePortAndItsButtons()
+        {
+            using (var h = new FormMainHarness())
+            using (var about = new FormAbout())
+            {
+                about.Shown += (s, e) =>
+                {
+                    DeviceChanged(h, true, "ttyNEW", "ttyDOUBLE", "ttyNEW");
+                    about.Close();
+                };
+                h.Form.Show();
+                about.ShowDialog(h.Form);
+
+                Assert.Equal("ttyDOUBLE", ((ComboBox)h.Field("cboPort")).SelectedItem);
+                Assert.True(Enabled(h, "btnPoll") && Enabled(h, "btnTune"));
             }
         }
 
