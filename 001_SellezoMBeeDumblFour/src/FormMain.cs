@@ -708,7 +708,9 @@ namespace Sellezo.MBee.DumblFour {
 		}
 
 		private void EnableControls(ComboBox cbo) {
-			bool open=cbo.Items.Count>0&&cbo.SelectedIndex>-1;
+			// A selection implies ports in the list; Enabled is not read, as under Mono it is false
+			// while a modal dialog disables the form.
+			bool open=cbo.SelectedIndex>-1;
 			this.btnFlash.Enabled=open&&this._flashImage!=null;
 			this.btnPoll.Enabled=open;
 			this.btnTune.Enabled=open;
@@ -730,7 +732,7 @@ namespace Sellezo.MBee.DumblFour {
 			cbo.Items.Clear();
 			cbo.Enabled=(_notificator.PortNames.Length>0);
 			// Under Mono, Enabled reads false while a modal dialog disables the form, so the port
-			// count decides here and in EnableControls.
+			// count decides the fill.
 			if(_notificator.PortNames.Length>0) {
 				cbo.Items.AddRange(_notificator.PortNames);
 				// current selection need to be updated or something bad could happen
