@@ -104,7 +104,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
 
             // On overflow everything already buffered is discarded before the throw, so the next
             // call starts from an empty buffer.
-            if (!СanExplain(len))
+            if (!CanExplain(len))
             {
                 Discard();
                 throw new InvalidOperationException(ERR_MSG_OVERFLOW);
@@ -168,7 +168,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
         /// <param name="len">Expressed length is determined.</param>
         /// <returns>True, if buffer length of sufficient possibility of expression.
         /// False if the length of the buffer is not sufficient possibility of expression.</returns>
-        private bool СanExplain(int len)
+        private bool CanExplain(int len)
         {
             // For example, with capacity 256 and Occupancy 250, a len of 6 fits and a len of 7
             // does not.
