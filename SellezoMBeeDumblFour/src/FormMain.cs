@@ -1044,7 +1044,7 @@ namespace Sellezo.MBee.DumblFour {
 			this.cboPort.Font=new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(204)));
 			this.cboPort.ForeColor=Color.FromArgb(248, 248, 248);
 			this.cboPort.FormattingEnabled=true;
-			this.cboPort.Knobbly="";
+			this.cboPort.Suffix="";
 			this.cboPort.Location=new Point(361, 22);
 			this.cboPort.Name="cboPort";
 			this.cboPort.NotSelected="Not selected";

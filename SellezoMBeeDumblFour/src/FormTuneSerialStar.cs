@@ -60,7 +60,7 @@ namespace Sellezo.MBee.DumblFour
 			InitializeComponent();
 			InitializeAsSizeble();
 			lnkClaiming.Text = String.Empty;
-			cboTxPower.Knobbly = "dBm";
+			cboTxPower.Suffix = "dBm";
 			FillBaudRateCombo();
 			FillFlowControlCombo();
 			RefreshStatus();
@@ -833,7 +833,7 @@ namespace Sellezo.MBee.DumblFour
 			this.cboBaudRate.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.cboBaudRate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(248)))), ((int)(((byte)(248)))));
 			this.cboBaudRate.FormattingEnabled = true;
-			this.cboBaudRate.Knobbly = "";
+			this.cboBaudRate.Suffix = "";
 			this.cboBaudRate.Location = new System.Drawing.Point(86, 32);
 			this.cboBaudRate.Margin = new System.Windows.Forms.Padding(0);
 			this.cboBaudRate.Name = "cboBaudRate";
@@ -852,7 +852,7 @@ namespace Sellezo.MBee.DumblFour
 			this.cboFlowControl.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.cboFlowControl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(248)))), ((int)(((byte)(248)))));
 			this.cboFlowControl.FormattingEnabled = true;
-			this.cboFlowControl.Knobbly = "";
+			this.cboFlowControl.Suffix = "";
 			this.cboFlowControl.Location = new System.Drawing.Point(86, 60);
 			this.cboFlowControl.Margin = new System.Windows.Forms.Padding(0);
 			this.cboFlowControl.Name = "cboFlowControl";
@@ -884,7 +884,7 @@ namespace Sellezo.MBee.DumblFour
 			this.cboTxPower.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.cboTxPower.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(248)))), ((int)(((byte)(248)))));
 			this.cboTxPower.FormattingEnabled = true;
-			this.cboTxPower.Knobbly = "";
+			this.cboTxPower.Suffix = "";
 			this.cboTxPower.Location = new System.Drawing.Point(86, 124);
 			this.cboTxPower.Margin = new System.Windows.Forms.Padding(0);
 			this.cboTxPower.Name = "cboTxPower";

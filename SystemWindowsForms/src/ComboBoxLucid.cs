@@ -50,19 +50,19 @@ namespace System.Windows.Forms
             }
         }
 
-        private string _knobbly = string.Empty;
+        private string _suffix = string.Empty;
         /// <summary>
         /// Suffix appended after the selected item text with one space; null or empty appends
         /// nothing.
         /// </summary>
-        public string Knobbly
+        public string Suffix
         {
-            get => _knobbly;
+            get => _suffix;
             set
             {
-                if (_knobbly != value)
+                if (_suffix != value)
                 {
-                    _knobbly = value;
+                    _suffix = value;
                     this.Invalidate();
                 }
             }
@@ -81,8 +81,8 @@ namespace System.Windows.Forms
             else if (this.Items.Count > 0)
             {
                 text = this.GetItemText(this.SelectedItem);
-                if (!string.IsNullOrEmpty(Knobbly))
-                    text += " " + Knobbly;
+                if (!string.IsNullOrEmpty(Suffix))
+                    text += " " + Suffix;
             }
             else
                 text = Empty;
