@@ -46,7 +46,7 @@ namespace Sellezo.MBee.DumblFour
 		private Label lblFlowControlDescription;
 		private ToolTip toolTip;
 		private LinkLabel lnkClaiming;
-		private Label label1;
+		private Label lblLoab;
 		private Label lblLoabDescription;
 		private NumericUpDownHex nudMyId;
 		private NumericUpDownHex nudLoab;
@@ -80,7 +80,7 @@ namespace Sellezo.MBee.DumblFour
 			// handler that checks them together.
 			nudSysId.ValueChanged += NudNetId_ValueChanged;
 			nudTxId.ValueChanged += NudTxId_ValueChanged;
-			nudLoab.ValueChanged += NudLab_ValueChanged;
+			nudLoab.ValueChanged += NudLoab_ValueChanged;
 			// The form sees key presses before the focused control does, which lets Escape close
 			// it from any field.
 			KeyPreview = true;
@@ -226,10 +226,10 @@ namespace Sellezo.MBee.DumblFour
 			var na = GetAddress();
 			ValidateTxId(na.ValidTxId);
 		}
-		private void NudLab_ValueChanged(object sender, EventArgs e)
+		private void NudLoab_ValueChanged(object sender, EventArgs e)
 		{
 			var na = GetAddress();
-			ValidateLabId(na.ValidLoab);
+			ValidateLoab(na.ValidLoab);
 		}
 		#endregion
 
@@ -515,7 +515,7 @@ namespace Sellezo.MBee.DumblFour
 			else FormResources.ValueError(lblTxIdDescription, "1...FFFF");
 		}
 
-		private void ValidateLabId(Boolean valid)
+		private void ValidateLoab(Boolean valid)
 		{
 			if (valid) FormResources.ValueNormal(lblLoabDescription, String.Empty);
 			else FormResources.ValueError(lblLoabDescription, "reserved 01 only");
@@ -600,7 +600,7 @@ namespace Sellezo.MBee.DumblFour
 			this.nudSysId = new System.Windows.Forms.NumericUpDownHex();
 			this.nudNetId = new System.Windows.Forms.NumericUpDownHex();
 			this.nudMyId = new System.Windows.Forms.NumericUpDownHex();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblLoab = new System.Windows.Forms.Label();
 			this.lblTxIdDescription = new System.Windows.Forms.Label();
 			this.lblUartCaption = new System.Windows.Forms.Label();
 			this.lblBaudRate = new System.Windows.Forms.Label();
@@ -650,7 +650,7 @@ namespace Sellezo.MBee.DumblFour
 			this.tlpTune.Controls.Add(this.nudSysId, 2, 10);
 			this.tlpTune.Controls.Add(this.nudNetId, 1, 10);
 			this.tlpTune.Controls.Add(this.nudMyId, 2, 9);
-			this.tlpTune.Controls.Add(this.label1, 0, 12);
+			this.tlpTune.Controls.Add(this.lblLoab, 0, 12);
 			this.tlpTune.Controls.Add(this.lblTxIdDescription, 3, 11);
 			this.tlpTune.Controls.Add(this.lblUartCaption, 0, 1);
 			this.tlpTune.Controls.Add(this.lblBaudRate, 0, 2);
@@ -758,17 +758,17 @@ namespace Sellezo.MBee.DumblFour
 			this.nudMyId.Size = new System.Drawing.Size(90, 19);
 			this.nudMyId.TabIndex = 55;
 			// 
-			// label1
+			// lblLoab
 			// 
-			this.label1.Anchor = System.Windows.Forms.AnchorStyles.Left;
-			this.label1.AutoSize = true;
-			this.label1.BackColor = System.Drawing.Color.Transparent;
-			this.label1.Location = new System.Drawing.Point(3, 262);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(28, 15);
-			this.label1.TabIndex = 63;
-			this.label1.Text = "LAB";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblLoab.Anchor = System.Windows.Forms.AnchorStyles.Left;
+			this.lblLoab.AutoSize = true;
+			this.lblLoab.BackColor = System.Drawing.Color.Transparent;
+			this.lblLoab.Location = new System.Drawing.Point(3, 262);
+			this.lblLoab.Name = "lblLoab";
+			this.lblLoab.Size = new System.Drawing.Size(28, 15);
+			this.lblLoab.TabIndex = 63;
+			this.lblLoab.Text = "LAB";
+			this.lblLoab.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// lblTxIdDescription
 			// 
