@@ -250,7 +250,7 @@ namespace Sellezo.MBee.DumblFour
 			if (dt.Settings.HasFlag(DbtSettings.NetworkAddress))
 			{
 				fp = new BlpFrameIpRead(
-					Cc430IPsIndex.LapMnaSerialStar868, 0, 8)
+					Cc430IPsIndex.LapMnaSerialStar868, 0, MnaSerialStar868.SIZE_OF)
 					.Request(_port);
 				var addr = new MnaSerialStar868(fp.GetPayloadBytes(), 0);
 				RefreshNetAddressing(addr);
@@ -294,7 +294,7 @@ namespace Sellezo.MBee.DumblFour
 				// The current address is read back first so the write can be skipped when nothing
 				// changed.
 				var fp = new BlpFrameIpRead(
-					Cc430IPsIndex.LapMnaSerialStar868, 0, 8)
+					Cc430IPsIndex.LapMnaSerialStar868, 0, MnaSerialStar868.SIZE_OF)
 					.Request(_port);
 				var addr = new MnaSerialStar868(fp.GetPayloadBytes(), 0);
 				RefreshStatus("Writing NET addressing...");

@@ -8,6 +8,6 @@ namespace Sellezo.MBee.BootloaderCore.Frame
     {
         BlpFrame Request(PortComm.IBslPort port);
 
-        BlpFrame Request(PortComm.IBslPort port, System.Threading.CancellationToken token, System.Threading.AutoResetEvent externalSemaphore = null, int timeout = 200);
+        BlpFrame Request(PortComm.IBslPort port, System.Threading.CancellationToken token, System.Threading.AutoResetEvent externalSemaphore = null, int timeout = BlpFrameRequest.TIMEOUT_MS);
     }
 }

@@ -42,7 +42,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
                 BaudRate = 115200,
                 Handshake = Handshake.None
             };
-            var tempBufferSize = 256;
+            var tempBufferSize = RxBufferBase.RX_BUFFER_SIZE;
             _tempBuffer = new byte[tempBufferSize];
             _rxSplitter = new RxSplitter(tempBufferSize);
         }

@@ -11,12 +11,12 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
         /// <summary>
         /// SOF frame start character.
         /// </summary>
-        protected readonly byte SOF = 0xFE;
+        protected readonly byte SOF = BlpFrame.SB_SOF;
 
         /// <summary>
         /// The minimum number of bytes needed to inspect a frame.
         /// </summary>
-        private readonly int MIN_LENGTH = 6;
+        private readonly int MIN_LENGTH = BlpFrame.META_LENGTH;
 
         #region Errors codes
         /// <summary>
@@ -86,7 +86,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame.PortComm
                 var allegedLen = BlpFrame.PickFrameLength(Data);
                 // A length above 70 is treated as corruption right away instead of waiting for
                 // more bytes.
-                if (allegedLen > 70)
+                if (allegedLen > BlpFrame.META_LENGTH + BlpFrame.MAX_PAYLOAD)
                 {
                     OnFrameCorrupted(INVALID_LENGTH);
                     // OnFrameCorrupted has dropped bytes up to a later SOF, or the whole buffer,
