@@ -493,13 +493,13 @@ namespace Sellezo.MBee.DumblFour {
 
 				// Standalone erase needs a BSL of V21 or later; older modules are refused before
 				// any erase frame is sent.
-				if((Int32)fr.TalkVersion<(Int32)TalkVersion.Defualt15)
+				if(fr.TalkVersion<TalkVersion.Defualt15)
 					throw new FirmwareConstraintsException("Module does not support a required action");
 				else {
 					this.RefreshStatus("Erasing...");
 
 					var tmErase=new BlpFrameEraseFlash();
-					var frErase=tmErase.Request(_port);
+					tmErase.Request(_port);
 
 					// Inspect if Application has not crashed... check if the Module is under the BSL mode, again
 					tm=new BlpFramePing();
@@ -560,12 +560,12 @@ namespace Sellezo.MBee.DumblFour {
 			// Erase is sent only to modules that report TalkVersion V21 or later, or whose board
 			// belongs to the Tm4c family. For other modules the write goes ahead with no separate
 			// erase frame.
-			if((Int32)sellezo.TalkVersion>=(Int32)TalkVersion.Defualt15||
+			if(sellezo.TalkVersion>=TalkVersion.Defualt15||
                 Board.GetFamily(sellezo.BoardHwId)==McuFamily.Tm4c) {
                 this.RefreshStatus("Erasing...");
 
-                var frErase=new BlpFrameEraseFlash();
-                frErase.Request(this._port, token, semaphore, 200);
+                var tmErase=new BlpFrameEraseFlash();
+                tmErase.Request(this._port, token, semaphore, 200);
             }
 
 			this.RefreshStatus("Writing...");
@@ -575,7 +575,7 @@ namespace Sellezo.MBee.DumblFour {
 			// loop, so Finalize is never sent after a partial write.
 			for(var i=0;i<total;i++) {
 				var tmWrite=new BlpFrameWrite(i, this._flashImage.FlashImageData);
-				var frWrite=tmWrite.Request(this._port, token, semaphore, 200);
+				tmWrite.Request(this._port, token, semaphore, 200);
 
 				this.RefreshProgressAndStatus(i, String.Format("{0} {1} of {2}", "Writing...", i+1, total));
 			}
@@ -843,7 +843,7 @@ namespace Sellezo.MBee.DumblFour {
 
 				// The reset option is unavailable when the module reports its boot jumper as
 				// closed at power-up, that is, hardware-used.
-				frm.chkReset.Enabled=(bj==BootJumperState.Closed ? false : true);
+				frm.chkReset.Enabled=bj!=BootJumperState.Closed;
 
 				var dr=frm.ShowDialog(this);
 				if(dr==DialogResult.OK) {

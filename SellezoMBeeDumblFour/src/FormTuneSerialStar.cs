@@ -326,7 +326,7 @@ namespace Sellezo.MBee.DumblFour
 				// The power is written only when it differs from the value reported by the ping.
 				if (value != act.TxPowerId)
 					new BlpFrameWriteTxPower(value).Request(_port);
-				RefreshAction(new[] {lblTxPowerDescription}, "saved");
+				RefreshAction(lbl, "saved");
 			}
 			else RefreshAction(lbl, "restricted");
 		}

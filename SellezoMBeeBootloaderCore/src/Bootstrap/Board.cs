@@ -322,7 +322,7 @@ namespace Sellezo.MBee.BootloaderCore.Bootstrap
             ThrowIfUnknown(id);
             // The chip code comes from bits 5-2 of the id. For example, 0x67 & 0x3C = 0x24, which
             // is CC1310_NO_AMP, so the family is CC1310.
-            return ((Chip)(byte)(id & _CHIP_MASK)).GetAttribute<ChipFamilyAttribute>().Family;
+            return ((Chip)(id & _CHIP_MASK)).GetAttribute<ChipFamilyAttribute>().Family;
         }
 
         private static void CheckMask(Type enumType, byte mask)

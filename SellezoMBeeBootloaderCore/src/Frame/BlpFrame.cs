@@ -197,7 +197,7 @@ namespace Sellezo.MBee.BootloaderCore.Frame
             if (payload.Length != es)
                 throw new System.InvalidCastException("BlpFrame cannot be converted to SELLEZO_Defs because the size of the payload does not match the reference.");
 
-            return new SELLEZO_Defs(tv, jbs, frame.GetPayloadBytes(), 0);
+            return new SELLEZO_Defs(tv, jbs, payload, 0);
         }
 
         private static void ThrowIfInvalidCast(BlpFrame frame)

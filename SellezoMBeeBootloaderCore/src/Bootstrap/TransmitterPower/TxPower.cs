@@ -24,10 +24,10 @@ namespace Sellezo.MBee.BootloaderCore.Bootstrap.TransmitterPower
         {
             // The board is resolved first, so an unknown board reports a board error before any
             // PATBL0 lookup.
-            var ex = ThrowIfUnknown(boardId, patbl0);
+            var table = ThrowIfUnknown(boardId, patbl0);
             // The first descriptor with a matching PATBL0 wins. A value not in this board's table
             // throws.
-            TxPowerDescriptor d = ex.Values.FirstOrDefault(delegate(TxPowerDescriptor p) { return p.Patbl0 == patbl0; });
+            TxPowerDescriptor d = table.Values.FirstOrDefault(delegate(TxPowerDescriptor p) { return p.Patbl0 == patbl0; });
             if (d == null)
             {
                 var msg = string.Format("TxPower ID:[0x{0:X2}] is not found in the TxPower tables for Board ID:[0x{1:X2}].", patbl0, boardId);
