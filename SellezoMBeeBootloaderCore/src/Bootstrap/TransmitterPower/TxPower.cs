@@ -49,15 +49,15 @@ namespace Sellezo.MBee.BootloaderCore.Bootstrap.TransmitterPower
         {
             // The id is cast to BslBoardID without checking the enum. Boards that are in no table,
             // such as the 2.4 GHz and CC1110 boards, throw here.
-            Table boards = _tables.FirstOrDefault(delegate(Table t) { return t.Boards.Contains((Board.BslBoardID)boardId); });
-            if (boards == null)
+            Table table = _tables.FirstOrDefault(delegate(Table t) { return t.Boards.Contains((Board.BslBoardID)boardId); });
+            if (table == null)
             {
                 var msg = string.Format("Board ID:[0x{0:X2}] is not defined in the power settings tables.", boardId);
                 var ex = new ArgumentOutOfRangeException("BoardID/Patbl0", msg);
                 throw new InvalidProjectConstantException(string.Format("Unknown [0x{0:X2}:0x{1:X2}]", boardId, patbl0), ex);
             }
 
-            return boards;
+            return table;
         }
 
         /// <summary>
