@@ -65,8 +65,8 @@ namespace Sellezo.MBee.DumblFour {
 		private ToolStripMenuItem tsmiOptions;
 		private ToolStripMenuItem tsmiAbout;
 		private Label lblFCrc;
-		private Label lblTabFile;
-		private Label lblTabModule;
+		private Label lblFCrcTitle;
+		private Label lblMCrcTitle;
 		private Label lblMCrc;
 		private Label lblFirmwareImageTitle;
 		private Label lblModuleImageTitle;
@@ -889,9 +889,9 @@ namespace Sellezo.MBee.DumblFour {
 			this.lblMBlverTitle=new Label();
 			this.lblFTalkVersion=new Label();
 			this.lblFModuleTitle=new Label();
-			this.lblTabFile=new Label();
+			this.lblFCrcTitle=new Label();
 			this.lblMTalkVersion=new Label();
-			this.lblTabModule=new Label();
+			this.lblMCrcTitle=new Label();
 			this.lblFModuleName=new Label();
 			this.lblMModuleTitle=new Label();
 			this.lblMProjectTitle=new Label();
@@ -1105,9 +1105,9 @@ namespace Sellezo.MBee.DumblFour {
 			this.tlpBslView.Controls.Add(this.lblMBlverTitle, 3, 6);
 			this.tlpBslView.Controls.Add(this.lblFTalkVersion, 1, 6);
 			this.tlpBslView.Controls.Add(this.lblFModuleTitle, 0, 1);
-			this.tlpBslView.Controls.Add(this.lblTabFile, 0, 7);
+			this.tlpBslView.Controls.Add(this.lblFCrcTitle, 0, 7);
 			this.tlpBslView.Controls.Add(this.lblMTalkVersion, 4, 6);
-			this.tlpBslView.Controls.Add(this.lblTabModule, 3, 7);
+			this.tlpBslView.Controls.Add(this.lblMCrcTitle, 3, 7);
 			this.tlpBslView.Controls.Add(this.lblFModuleName, 1, 1);
 			this.tlpBslView.Controls.Add(this.lblMModuleTitle, 3, 1);
 			this.tlpBslView.Controls.Add(this.lblMProjectTitle, 3, 4);
@@ -1334,20 +1334,20 @@ namespace Sellezo.MBee.DumblFour {
 			this.lblFModuleTitle.Text="Board";
 			this.lblFModuleTitle.TextAlign=ContentAlignment.MiddleLeft;
 			// 
-			// lblTabFile
+			// lblFCrcTitle
 			// 
-			this.lblTabFile.BackColor=Color.FromArgb(58, 58, 58);
-			this.lblTabFile.Dock=DockStyle.Fill;
-			this.lblTabFile.Font=new Font("Segoe UI", 9.75F);
-			this.lblTabFile.ForeColor=Color.FromArgb(141, 151, 141);
-			this.lblTabFile.Location=new Point(0, 212);
-			this.lblTabFile.Margin=new Padding(0);
-			this.lblTabFile.Name="lblTabFile";
-			this.lblTabFile.Padding=new Padding(4, 0, 0, 0);
-			this.lblTabFile.Size=new Size(80, 24);
-			this.lblTabFile.TabIndex=21;
-			this.lblTabFile.Text="Fw ID";
-			this.lblTabFile.TextAlign=ContentAlignment.MiddleLeft;
+			this.lblFCrcTitle.BackColor=Color.FromArgb(58, 58, 58);
+			this.lblFCrcTitle.Dock=DockStyle.Fill;
+			this.lblFCrcTitle.Font=new Font("Segoe UI", 9.75F);
+			this.lblFCrcTitle.ForeColor=Color.FromArgb(141, 151, 141);
+			this.lblFCrcTitle.Location=new Point(0, 212);
+			this.lblFCrcTitle.Margin=new Padding(0);
+			this.lblFCrcTitle.Name="lblFCrcTitle";
+			this.lblFCrcTitle.Padding=new Padding(4, 0, 0, 0);
+			this.lblFCrcTitle.Size=new Size(80, 24);
+			this.lblFCrcTitle.TabIndex=21;
+			this.lblFCrcTitle.Text="Fw ID";
+			this.lblFCrcTitle.TextAlign=ContentAlignment.MiddleLeft;
 			// 
 			// lblMTalkVersion
 			// 
@@ -1363,20 +1363,20 @@ namespace Sellezo.MBee.DumblFour {
 			this.lblMTalkVersion.Text="-";
 			this.lblMTalkVersion.TextAlign=ContentAlignment.MiddleLeft;
 			// 
-			// lblTabModule
+			// lblMCrcTitle
 			// 
-			this.lblTabModule.BackColor=Color.FromArgb(58, 58, 58);
-			this.lblTabModule.Dock=DockStyle.Fill;
-			this.lblTabModule.Font=new Font("Segoe UI", 9.75F);
-			this.lblTabModule.ForeColor=Color.FromArgb(141, 151, 141);
-			this.lblTabModule.Location=new Point(314, 212);
-			this.lblTabModule.Margin=new Padding(0);
-			this.lblTabModule.Name="lblTabModule";
-			this.lblTabModule.Padding=new Padding(4, 0, 0, 0);
-			this.lblTabModule.Size=new Size(80, 24);
-			this.lblTabModule.TabIndex=17;
-			this.lblTabModule.Text="Fw ID";
-			this.lblTabModule.TextAlign=ContentAlignment.MiddleLeft;
+			this.lblMCrcTitle.BackColor=Color.FromArgb(58, 58, 58);
+			this.lblMCrcTitle.Dock=DockStyle.Fill;
+			this.lblMCrcTitle.Font=new Font("Segoe UI", 9.75F);
+			this.lblMCrcTitle.ForeColor=Color.FromArgb(141, 151, 141);
+			this.lblMCrcTitle.Location=new Point(314, 212);
+			this.lblMCrcTitle.Margin=new Padding(0);
+			this.lblMCrcTitle.Name="lblMCrcTitle";
+			this.lblMCrcTitle.Padding=new Padding(4, 0, 0, 0);
+			this.lblMCrcTitle.Size=new Size(80, 24);
+			this.lblMCrcTitle.TabIndex=17;
+			this.lblMCrcTitle.Text="Fw ID";
+			this.lblMCrcTitle.TextAlign=ContentAlignment.MiddleLeft;
 			// 
 			// lblFModuleName
 			// 
