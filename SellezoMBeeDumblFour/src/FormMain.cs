@@ -215,7 +215,7 @@ namespace Sellezo.MBee.DumblFour {
 
 			var ss=Sellezo.MBee.DumblFour.Properties.Settings.Default;
 
-			var progressDialog=(ss.ShowFlashOptionsDlg||ctrl);
+			var flashOptionsDialog=(ss.ShowFlashOptionsDlg||ctrl);
 			var flashParamVerify=ss.FlashParamVerify;
 			var flashParamReset=ss.FlashParamReset;
 			var syncContext=SynchronizationContext.Current;
@@ -234,7 +234,7 @@ namespace Sellezo.MBee.DumblFour {
 				using(var sm=new AutoResetEvent(false))
 				using(this._cts=new CancellationTokenSource()) {
 					// Flashing code is running in another thread
-					var task=Task.Run(() => this.Flash(syncContext, progressDialog, flashParamVerify, flashParamReset, _cts.Token, sm));
+					var task=Task.Run(() => this.Flash(syncContext, flashOptionsDialog, flashParamVerify, flashParamReset, _cts.Token, sm));
 					// Awaiting inside the using keeps _cts alive for the whole session. After
 					// disposal, the _cts.Cancel() call in OnFormClosing can throw
 					// ObjectDisposedException, which is swallowed there.
