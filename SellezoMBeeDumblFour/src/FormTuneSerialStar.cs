@@ -202,9 +202,9 @@ namespace Sellezo.MBee.DumblFour
 				// possible.
 				if (cbo.Tag != null)
 				{
-					var boardHwIndex = (Byte) cbo.Tag;
+					var boardId = (Byte) cbo.Tag;
 					var value = (Byte) cbo.SelectedValue;
-					RefreshTxPowerClaim(boardHwIndex, value);
+					RefreshTxPowerClaim(boardId, value);
 				}
 			}
 		}
