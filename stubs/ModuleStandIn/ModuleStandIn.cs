@@ -21,7 +21,6 @@ namespace Sellezo.MBee.DumblFour.StandIn
     public class ModuleStandIn : IBslPort
     {
         private const int ANSWER_DELAY_MS = 5;
-        private const byte RESPONSE_BIT = 0x80;
         private const ushort ERASED_CRC = 0xFFFF;
         private const int INFO_PAGE_SIZE = 128;
 
@@ -95,7 +94,7 @@ namespace Sellezo.MBee.DumblFour.StandIn
         /// <returns>The response frame, or null for a request the bootloader leaves unanswered.</returns>
         private BlpFrame Answer(BlpFrame request)
         {
-            var response = (BlpCommand)((byte)request.CommandId | RESPONSE_BIT);
+            var response = request.CommandId.ToResponse();
             var blockIndex = request.WordAddress / 16;
             switch (request.CommandId)
             {
